@@ -37,6 +37,17 @@ public static class Host
 		return prefab;
 	}
 
+	// What Unity's log (standard error) received while the action ran.
+	public static string Logged(Action action)
+	{
+		var log = new StringWriter();
+		var standardError = Console.Error;
+		Console.SetError(log);
+		try { action(); }
+		finally { Console.SetError(standardError); }
+		return log.ToString();
+	}
+
 	// The scene has loaded: every object made so far wakes, with its fields set.
 	public static void Awake()
 	{
@@ -224,14 +235,10 @@ public static class Program
 		var screen = new GameObject("Coming soon");
 		Host.Add<coomingSoon_BG>(screen, c => { c.comingSoon_BG = new Texture2D { name = "coming soon" }; c.back = new GUIStyle(); });
 		GUI.click = new Vector2(x, y);
-		var log = new StringWriter();
-		var standardError = Console.Error;
-		Console.SetError(log);
-		screen.SendMessage("OnGUI");
-		Console.SetError(standardError);
+		var log = Host.Logged(() => screen.SendMessage("OnGUI"));
 		foreach (var (rect, image) in GUI.drawn)
 			Console.WriteLine($"drew {image.name} at {rect.x},{rect.y} size {rect.width}x{rect.height}");
-		Console.WriteLine(log.ToString() == "" ? "logged nothing" : "logged: " + log.ToString().Trim().Replace(Environment.NewLine, " | "));
+		Console.WriteLine(log == "" ? "logged nothing" : "logged: " + log.Trim().Replace(Environment.NewLine, " | "));
 		Console.WriteLine(Application.loadedLevelName == "" ? "loaded no level" : "loaded level " + Application.loadedLevelName);
 		return 0;
 	}

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -374,13 +373,9 @@ public class GameTests
 		var screen = Host.Add<coomingSoon_BG>(new GameObject("Coming soon"), c => c.comingSoon_BG = picture).gameObject;
 		GUI.click = new Vector2(x, y);
 		GUI.drawn.Clear();
-		var log = new StringWriter();
-		var standardError = Console.Error;
-		Console.SetError(log);
-		screen.SendMessage("OnGUI");
-		Console.SetError(standardError);
+		var log = Host.Logged(() => screen.SendMessage("OnGUI"));
 		Assert.Equal((new Rect(0, 0, 1920, 1080), picture), Assert.Single(GUI.drawn));
-		Assert.Equal(logged, log.ToString().Split(Environment.NewLine)[0]);
+		Assert.Equal(logged, log.Split(Environment.NewLine)[0]);
 		Assert.Equal(loaded, Application.loadedLevelName);
 	}
 }
