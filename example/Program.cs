@@ -189,6 +189,8 @@ public class Level
 		Host.Step();
 	}
 
+	public static GameObject Named(string name) => GameObject.live.First(g => g.name == name);
+
 	public static int Count<T>() where T : Component => GameObject.live.Count(g => g.GetComponent<T>() != null);
 }
 
@@ -218,11 +220,10 @@ public static class Program
 					+ $" pickups={Level.Count<CollectableScript>()} platforms={Level.Count<DestroyBackground>()}"
 					+ $" end platform={(GameObject.live.Any(g => g.name.StartsWith("End platform")) ? "out" : "no")}");
 		}
-		GameObject Find(string name) => GameObject.live.First(g => g.name == name);
-		Console.WriteLine("sprites: " + string.Join(", ", Level.SpriteChangers.Select(t => $"{t.Name} {Find(t.Name).GetComponent<tk2dSprite>().spriteId}")));
-		Console.WriteLine("layers: " + string.Join(", ", new[] { "Animal rib", "Bee", "Monkey", "Level 3 trigger" }.Select(n => $"{n} {Find(n).layer}")));
-		Console.WriteLine("offsets: " + string.Join(", ", new[] { "Back", "Clouds" }.Select(n => $"{n} {(Vector3)Find(n).GetComponent<Renderer>().material.GetTextureOffset("_MainTex")}")));
-		Console.WriteLine("positions: " + string.Join(", ", new[] { "Animal rib", "Bee", "Bee jitter", "Monkey", "Cotton", "Dukhu" }.Select(n => $"{n} {Find(n).transform.position}")));
+		Console.WriteLine("sprites: " + string.Join(", ", Level.SpriteChangers.Select(t => $"{t.Name} {Level.Named(t.Name).GetComponent<tk2dSprite>().spriteId}")));
+		Console.WriteLine("layers: " + string.Join(", ", new[] { "Animal rib", "Bee", "Monkey", "Level 3 trigger" }.Select(n => $"{n} {Level.Named(n).layer}")));
+		Console.WriteLine("offsets: " + string.Join(", ", new[] { "Back", "Clouds" }.Select(n => $"{n} {(Vector3)Level.Named(n).GetComponent<Renderer>().material.GetTextureOffset("_MainTex")}")));
+		Console.WriteLine("positions: " + string.Join(", ", new[] { "Animal rib", "Bee", "Bee jitter", "Monkey", "Cotton", "Dukhu" }.Select(n => $"{n} {Level.Named(n).transform.position}")));
 		Console.WriteLine($"comingSoon={PlayerCollision.comingSoon}");
 		return 0;
 	}

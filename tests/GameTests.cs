@@ -279,7 +279,7 @@ public class GameTests
 		var level = new Level(1);
 		level.player.GetComponent<RaycastCharacterInput>().x = inputX;
 		Play(level, 100);
-		Vector2 Offset(string name) => GameObject.live.First(g => g.name == name).GetComponent<Renderer>().material.GetTextureOffset("_MainTex");
+		Vector2 Offset(string name) => Level.Named(name).GetComponent<Renderer>().material.GetTextureOffset("_MainTex");
 		Assert.Equal(backX, Offset("Back").x, 4);
 		Assert.Equal(0.1f, Offset("Clouds").x, 4);
 	}
@@ -292,7 +292,7 @@ public class GameTests
 	{
 		var level = new Level(1);
 		level.player.GetComponent<RaycastCharacterInput>().x = 0;
-		var obstacle = GameObject.live.First(g => g.name == name).transform;
+		var obstacle = Level.Named(name).transform;
 		level.player.transform.position = new Vector3(behind - 0.5f, 100, 0);
 		Play(level, 1);
 		Assert.InRange(obstacle.position.x, -0.2f, 0);
@@ -313,13 +313,12 @@ public class GameTests
 	{
 		var level = new Level(1);
 		Play(level, 1);
-		Transform Of(string name) => GameObject.live.First(g => g.name == name).transform;
-		Assert.Equal(-7.307663f + Mathf.Sin(4 * Mathf.PI / 180), Of("Dukhu").position.y, 4);
+		Assert.Equal(-7.307663f + Mathf.Sin(4 * Mathf.PI / 180), Level.Named("Dukhu").transform.position.y, 4);
 		Assert.False(PlayerCollision.comingSoon);
 		Play(level, 20);
-		Assert.True(Of("Dukhu").position.y > -5 && PlayerCollision.comingSoon);
-		Assert.Equal(1 + Mathf.Sin(21 * 0.03f), Of("Cotton").position.y, 4);
-		Assert.NotEqual(new Vector3(), Of("Bee jitter").position);
+		Assert.True(Level.Named("Dukhu").transform.position.y > -5 && PlayerCollision.comingSoon);
+		Assert.Equal(1 + Mathf.Sin(21 * 0.03f), Level.Named("Cotton").transform.position.y, 4);
+		Assert.NotEqual(new Vector3(), Level.Named("Bee jitter").transform.position);
 	}
 
 	[Theory]
