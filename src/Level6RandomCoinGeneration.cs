@@ -12,7 +12,7 @@ public class Level6RandomCoinGeneration : MonoBehaviour
 	/// or scrolls off screen.
 	/// </summary>
 	public static int coinCollected = 0;
-	private Vector2 position;
+	private Vector3 position;
 	private Quaternion rotation;
 	private Vector3 respawnPosition;
 	private Vector3 coinPos;
@@ -71,13 +71,11 @@ public class Level6RandomCoinGeneration : MonoBehaviour
 				// just mangoes spawned after level 1 and before allMangoesDone.
 				if((BackgroundManager.levelPlaying > 1) && (!allMangoesDone))
 				{
-					// Mangoes go at respawnPosition, not coinPos; before the first respawn that is
-					// Vector3.zero, giving x = 10 * respawnCount.
-					Instantiate(coin[2],respawnPosition + new Vector3(10 * respawnCount,0f,0f), coin[2].transform.rotation);
+					Instantiate(coin[2], coinPos, coin[2].transform.rotation);
 					mangoCount++;
 				}
 				else
-					Instantiate(coin[2],respawnPosition + new Vector3(10 * respawnCount,0f,0f), coin[2].transform.rotation);
+					Instantiate(coin[2], coinPos, coin[2].transform.rotation);
 			}
 			iCoin++;
 		}//end while
@@ -123,7 +121,7 @@ public class Level6RandomCoinGeneration : MonoBehaviour
 		rotation = Quaternion.identity;
 		if(hit.gameObject.layer == 1)//That number belongs to Invisible Wall collider
 		{
-			position = new Vector2(Random.Range(follow.position.x, follow.position.x + coinRangeX),coinStartY + iCoin * coinRangeY);
+			position = new Vector3(Random.Range(follow.position.x, follow.position.x + coinRangeX),coinStartY + iCoin * coinRangeY, coinStartZ);
 			random = Random.Range(0f, coinCount);
 			if(random <= 0.5f * coinCount)
 			{
@@ -137,11 +135,11 @@ public class Level6RandomCoinGeneration : MonoBehaviour
 			{
 				if((BackgroundManager.levelPlaying > 1) && (!allMangoesDone))
 				{
-					Instantiate(coin[2],respawnPosition + new Vector3(10 * respawnCount,0f,0f), coin[2].transform.rotation);
+					Instantiate(coin[2], position, coin[2].transform.rotation);
 					mangoCount++;
 				}
 				else
-					Instantiate(coin[2],respawnPosition + new Vector3(10 * respawnCount,0f,0f), coin[2].transform.rotation);
+					Instantiate(coin[2], position, coin[2].transform.rotation);
 			}
 				
 			iCoin++;
