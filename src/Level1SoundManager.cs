@@ -12,6 +12,7 @@ public class Level1SoundManager : MonoBehaviour {
 		// Statics survive scene reloads, so stale requests are dropped here.
 		hitSoundPlaying=false;
 		coinCollectPlaying = false;
+		mangoCollectPlaying = false;
 	}
 	
 	/// <summary>
