@@ -4,7 +4,7 @@ public class DukhuMove : MonoBehaviour {
 	
 	public float maxUpAndDown = 1f;
 	public float speed = 200f;
-	protected float toDegrees = 0.017453292f; 
+	protected float toRadians = Mathf.Deg2Rad;
 	protected float angle;
 	public int visibiltyCount;
 	// Use this for initialization
@@ -20,9 +20,9 @@ public class DukhuMove : MonoBehaviour {
 		}
 		// When rotated about z, the bob runs along x instead.
 		if(transform.rotation.z != 0)
-			transform.position += new Vector3 (maxUpAndDown * Mathf.Sin(angle * toDegrees), 0, 0);
+			transform.position += new Vector3 (maxUpAndDown * Mathf.Sin(angle * toRadians), 0, 0);
 		else
-			transform.position += new Vector3 (0, maxUpAndDown * Mathf.Sin(angle * toDegrees), 0);
+			transform.position += new Vector3 (0, maxUpAndDown * Mathf.Sin(angle * toRadians), 0);
 		if(transform.position.y > -5f){
 			PlayerCollision.comingSoon = true;
 		}

@@ -7,10 +7,10 @@ public class Level8MonkeyBounce : MonoBehaviour
 	public float maxUpAndDown = 1.0f; // max height the object goes above and below the normal position
 	public float speed = 200.0f; // speed the object moves up and down
 	/// <summary>
-	/// Angle is in degrees, kept in 0..360 and turned into radians by toDegrees (PI/180).
+	/// Angle is in degrees, kept in 0..360 and turned into radians by toRadians (PI/180).
 	/// </summary>
 	protected float angle;
-	protected float toDegrees = Mathf.PI/180; // A way to convert a degree angle to radians.
+	protected float toRadians = Mathf.PI/180; // A way to convert a degree angle to radians.
 	
 	void Awake()
 	{
@@ -31,11 +31,11 @@ public class Level8MonkeyBounce : MonoBehaviour
 		// of up and down.
 		if (transform.rotation.z != 0)
 		{
-			transform.position += new Vector3(maxUpAndDown * Mathf.Sin (angle * toDegrees), 0, 0);
+			transform.position += new Vector3(maxUpAndDown * Mathf.Sin (angle * toRadians), 0, 0);
 		}
 		else
 		{
-			transform.position += new Vector3(0, maxUpAndDown * Mathf.Sin (angle * toDegrees), 0);
+			transform.position += new Vector3(0, maxUpAndDown * Mathf.Sin (angle * toRadians), 0);
 		}
 		
 		if((player.position.x - transform.position.x) > 50f)//50 is for 800*480
