@@ -7,8 +7,8 @@ public class CameraFollowFloater : MonoBehaviour
 	
 	void Update()
 	{
-		// -1 is SleepTimeout.NeverSleep, which keeps the device screen on during play.
-		Screen.sleepTimeout = -1;        
+		// Keeps the device screen on during play.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;        
 	}
 	
 	void FixedUpdate() 
