@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class Level7BackHillChanger : MonoBehaviour 
 {
-	private tk2dSprite cloudSprite;
+	private tk2dSprite backHillSprite;
 	// Use this for initialization
 	void Start () 
 	{
-		cloudSprite = GetComponent <tk2dSprite>();
-		cloudSprite.SetSprite(Random.Range(0,3));
+		backHillSprite = GetComponent <tk2dSprite>();
+		backHillSprite.SetSprite(Random.Range(0,3));
 	}
 	
 	// Update is called once per frame
