@@ -20,7 +20,7 @@ public class BackgroundManager : MonoBehaviour
 	void Update () {
 	
 	}
-	void FixedUpadte(){
+	void FixedUpdate(){
 
 	}
 }
