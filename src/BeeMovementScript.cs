@@ -18,7 +18,6 @@ public class BeeMovementScript : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		Vector3 position = transform.position;
 		// Bob centre: start y plus scale y; Mathf.Sin moves it within ±1 of that.
 		offset = transform.position.y + transform.localScale.y;
 	}

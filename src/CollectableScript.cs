@@ -55,7 +55,7 @@ public class CollectableScript : MonoBehaviour
 			{
 				RandomCoinGeneration.coinCollected++;
 			}
-			GameObject clone = (GameObject) Instantiate(coinParticle, transform.position, Quaternion.identity);
+			Instantiate(coinParticle, transform.position, Quaternion.identity);
 			// The tag picks the score counter and sound; a heart sets health to full and reuses
 			// the coin sound.
 			if(gameObject.tag == "mango")

@@ -8,7 +8,6 @@ public class CottonUpDown : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		Vector3 position = transform.position;
 		offset = transform.position.y + transform.localScale.y;
 	}
 	

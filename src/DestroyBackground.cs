@@ -40,96 +40,96 @@ public class DestroyBackground : MonoBehaviour
 				// goal is met.
 				if(level == 1 && PointCalculateScript.coinCollected >= 10)
 				{
-					GameObject newPlatform = (GameObject)Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
+					Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
 				}
 				else if(level == 2 && PointCalculateScript.mangoCollected >= 15)
 				{
-					GameObject newPlatform = (GameObject)Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
+					Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
 				}
 				else if(level == 3 && PointCalculateScript.mangoCollected >= 15)
 				{
-					GameObject newPlatform = (GameObject)Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
+					Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
 				}
 				else if(level == 4 && PointCalculateScript.mangoCollected >= 15)
 				{
-					GameObject newPlatform = (GameObject)Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
+					Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
 				}
 				else if(level == 5 && PointCalculateScript.mangoCollected >= 15)
 				{
-					GameObject newPlatform = (GameObject)Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
+					Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
 				}
 				else if(level == 6 && PointCalculateScript.mangoCollected >= 15)
 				{
-					GameObject newPlatform = (GameObject)Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
+					Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
 				}
 				else if(level == 7 && PointCalculateScript.mangoCollected >= 15)
 				{
-					GameObject newPlatform = (GameObject)Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
+					Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
 				}
 				else if(level == 8 && PointCalculateScript.mangoCollected >= 15)
 				{
 					// On level 8 the end platform sits 1 unit lower than the others.
-					GameObject newPlatform = (GameObject)Instantiate(lastPlatform, transform.position + new Vector3(51f, -1,0),Quaternion.identity);
+					Instantiate(lastPlatform, transform.position + new Vector3(51f, -1,0),Quaternion.identity);
 				}
 				else if(level == 9 && PointCalculateScript.mangoCollected >= 15)
 				{
-					GameObject newPlatform = (GameObject)Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
+					Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
 				}
 				else if(level == 10 && PointCalculateScript.mangoCollected >= 15)
 				{
-					GameObject newPlatform = (GameObject)Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
+					Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
 				}
 				else if(level == 11 && PointCalculateScript.mangoCollected >= 15)
 				{
-					GameObject newPlatform = (GameObject)Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
+					Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
 				}
 				else if(level == 13 && PointCalculateScript.mangoCollected >= 15)
 				{
-					GameObject newPlatform = (GameObject)Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
+					Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
 				}
 				else if(level == 14 && PointCalculateScript.mangoCollected >= 15)
 				{
-					GameObject newPlatform = (GameObject)Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
+					Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
 				}
 				else if(level == 15 && PointCalculateScript.mangoCollected >= 15)
 				{
-					GameObject newPlatform = (GameObject)Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
+					Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
 				}
 				else if(level == 16 && PointCalculateScript.mangoCollected >= 15)
 				{
-					GameObject newPlatform = (GameObject)Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
+					Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
 				}
 				else if(level == 17 && PointCalculateScript.mangoCollected >= 15)
 				{
-					GameObject newPlatform = (GameObject)Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
+					Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
 				}
 				else if(level == 18 && PointCalculateScript.mangoCollected >= 15)
 				{
-					GameObject newPlatform = (GameObject)Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
+					Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
 				}
 				else if(level == 19 && PointCalculateScript.mangoCollected >= 15)
 				{
-					GameObject newPlatform = (GameObject)Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
+					Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
 				}
 				else if(level == 51)
 				{
-					GameObject newPlatform = (GameObject)Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
+					Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
 				}
 				else if(level == 12)
 				{
-					GameObject newPlatform = (GameObject)Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
+					Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
 				}
 				else
 				{
 					// Integer Random.Range excludes Length, so any prefab in platforms can be
 					// picked; an empty array leaves no valid index.
-					GameObject newPlatform = (GameObject)Instantiate(platforms[Random.Range(0,platforms.Length)], transform.position + new Vector3(51f, 0,0),Quaternion.identity);
+					Instantiate(platforms[Random.Range(0,platforms.Length)], transform.position + new Vector3(51f, 0,0),Quaternion.identity);
 					// Values 0–2 with only 1 accepted give a heart on about one platform in three,
 					// at a fixed height.
 					int position = Random.Range(0,3);
 					if((position == 1 && health != null))
 					{
-						GameObject newHealth = (GameObject)Instantiate(health, new Vector3(transform.position.x + 51f, 4.089852f, 0), Quaternion.identity);
+						Instantiate(health, new Vector3(transform.position.x + 51f, 4.089852f, 0), Quaternion.identity);
 					}
 				}
 			}

@@ -35,29 +35,29 @@ public class DestroyBackgroundFloater : MonoBehaviour
 				// ever gets random platforms.
 				if(level == 1 && PointCalculateScript.coinCollected >= 50)
 				{
-					GameObject newPlatform = (GameObject)Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
+					Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
 				}
 				else if(level == 2 && PointCalculateScript.mangoCollected >= 16)
 				{
-					GameObject newPlatform = (GameObject)Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
+					Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
 				}
 				else if(level == 3 && PointCalculateScript.mangoCollected >= 16)
 				{
-					GameObject newPlatform = (GameObject)Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
+					Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
 				}
 				else if(level == 4 && PointCalculateScript.mangoCollected >= 16)
 				{
-					GameObject newPlatform = (GameObject)Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
+					Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
 				}
 				else if(level == 5 && PointCalculateScript.mangoCollected >= 16)
 				{
-					GameObject newPlatform = (GameObject)Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
+					Instantiate(lastPlatform, transform.position + new Vector3(51f, 0,0),Quaternion.identity);
 				}
 				else
 				{
 					// Regular floaters go 38 ahead and 15 up, while the end platform stays level
 					// at 51 ahead.
-					GameObject newPlatform = (GameObject)Instantiate(platforms[Random.Range(0,platforms.Length)], transform.position + new Vector3(38,15, 0),Quaternion.identity);
+					Instantiate(platforms[Random.Range(0,platforms.Length)], transform.position + new Vector3(38,15, 0),Quaternion.identity);
 				}
 			}
 		}
