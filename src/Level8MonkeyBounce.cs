@@ -7,10 +7,10 @@ public class Level8MonkeyBounce : MonoBehaviour
 	public float maxUpAndDown = 1.0f; // max height the object goes above and below the normal position
 	public float speed = 200.0f; // speed the object moves up and down
 	/// <summary>
-	/// Angle is in degrees, kept in 0..360 and turned into radians by toRadians (PI/180).
+	/// Angle is in degrees, kept in 0..360 and turned into radians by toRadians (Mathf.Deg2Rad).
 	/// </summary>
 	protected float angle;
-	protected float toRadians = Mathf.PI/180; // A way to convert a degree angle to radians.
+	protected float toRadians = Mathf.Deg2Rad; // A way to convert a degree angle to radians.
 	
 	void Awake()
 	{
